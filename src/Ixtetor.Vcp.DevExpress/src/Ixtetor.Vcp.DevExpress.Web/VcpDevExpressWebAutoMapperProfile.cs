@@ -1,0 +1,10 @@
+using AutoMapper;
+
+namespace Ixtetor.Vcp.DevExpress.Web;
+
+public class VcpDevExpressWebAutoMapperProfile : Profile
+{
+    public VcpDevExpressWebAutoMapperProfile()
+    {
+    }
+}
