@@ -1,0 +1,5 @@
+namespace Ixtetor.Vcp.DevExpress.Localization;
+
+public class VcpDevExpressResource
+{
+}
